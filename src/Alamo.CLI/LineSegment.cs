@@ -1,0 +1,10 @@
+using System;
+
+namespace Alamo.CLI
+{
+    public struct LineSegment
+    {
+        public ValueType Begin;
+        public ValueType End;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Alamo.CLI
+{
+    public struct Rect
+    {
+        public int Left;
+        public int Top;
+        public int Right;
+        public int Bottom;
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Alamo.CLI
+{
+    public class Brush : IDisposable
+    {
+        public unsafe Alamo.Brush* m_object;
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool IsPointInside(double x, double y)
+        {
+            bool inside;
+            inside = Module1.bja(this.m_object, (float)x, (float)y);
+            return inside;
+        }
+
+        public unsafe double GetBorderDistance(double x, double y)
+        {
+            double distance;
+            distance = Module1.bjb(this.m_object, (float)x, (float)y);
+            return distance;
+        }
+
+        public unsafe double GetBorder()
+        {
+            double border;
+            border = Module1.bcl(this.m_object);
+            return border;
+        }
+
+        public unsafe double GetSize()
+        {
+            double size;
+            size = Module1.bcm(this.m_object);
+            return size;
+        }
+
+        public unsafe Vector2 GetPosition()
+        {
+            Vector2 result;
+            Vector2 position;
+            position = new Vector2(Module1.bcn(this.m_object));
+            result = position;
+            return result;
+        }
+
+        public ValueType GetBounds()
+        {
+            ValueType result;
+            ValueType boxed;
+            Rect bounds;
+            bounds = new Rect();
+            boxed = (ValueType)bounds;
+            result = boxed;
+            return result;
+        }
+
+        public unsafe void SetBorder(double border)
+        {
+            Module1.bco(this.m_object, (float)border);
+        }
+
+        public unsafe void SetSize(double size)
+        {
+            Module1.bcp(this.m_object, (float)size);
+        }
+
+        private void OnDispose()
+        {
+            this.ReleaseNative();
+        }
+
+        private unsafe void ReleaseNative()
+        {
+            Module1.bfe(ref this.m_object);
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool b_free)
+        {
+            if (b_free)
+            {
+                this.OnDispose();
+            }
+            else
+            {
+                this.ReleaseNative();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

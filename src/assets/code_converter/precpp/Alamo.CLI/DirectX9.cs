@@ -1,0 +1,10 @@
+namespace Alamo.CLI
+{
+    public class DirectX9
+    {
+        public DirectX9()
+            : base()
+        {
+        }
+    }
+}
