@@ -16,7 +16,7 @@ namespace Alamo.CLI
 			public DirectionalLight Fill1;
 			public DirectionalLight Fill2;
 
-			public static unsafe LightingDesc FromNative(Alamo.Environment.Lighting* native)
+			public static unsafe LightingDesc FromNative(Alamo.Lighting* native)
 			{
 				return new LightingDesc
 				{

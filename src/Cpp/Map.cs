@@ -35,6 +35,15 @@ namespace Alamo.CLI
 
 		#endregion
 
+		#region .ctors
+
+		public unsafe Map(Alamo.Map* native)
+		{
+			m_object = native;
+		}
+
+		#endregion
+
 		public unsafe Properties GetProperties()
 		{
 			return new Properties(Alamo.Map.GetProperties(m_object));

@@ -37,6 +37,15 @@ namespace Alamo.CLI
 			}
 		}
 
+		#region .ctors
+
+		public unsafe Terrain(Alamo.Terrain* native)
+		{
+			m_object = native;
+		}
+
+		#endregion
+
 		public unsafe float GetHeight(double x, double y)
 		{
 			return Alamo.Terrain.GetHeight(m_object, (float) x, (float) y);
