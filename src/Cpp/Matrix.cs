@@ -6,7 +6,11 @@ namespace Alamo.CLI
 	public struct Matrix
 	{
 		public Vector4[] Rows;
-		public static Matrix Identity;
+		public static Matrix Identity = new Matrix(
+			1, 0, 0, 0,
+			0, 1, 0, 0,
+			0, 0, 1, 0,
+			0, 0, 0, 1);
 
 		public Vector4 GetRow(int i)
 		{
@@ -42,9 +46,9 @@ namespace Alamo.CLI
 		}
 		public Matrix GetRotationScale()
 		{
-			return new Matrix(Rows[0].X, Rows[0].X, Rows[0].X, 0,
-				Rows[1].Y, Rows[1].Y, Rows[1].Y, 0,
-				Rows[2].Z, Rows[2].Z, Rows[2].Z, 0,
+			return new Matrix(Rows[0].X, Rows[0].Y, Rows[0].Z, 0,
+				Rows[1].X, Rows[1].Y, Rows[1].Z, 0,
+				Rows[2].X, Rows[2].Y, Rows[2].Z, 0,
 				0,      0,      0,      1);
 		}
 		public static Matrix FromSRT(System.ValueType scale, System.ValueType rotation, System.ValueType translation)
