@@ -47,3 +47,38 @@ unsafe
 	Console.WriteLine($"  scene updated {scene.m_object->NumUpdates} time(s)");
 	scene.Dispose();
 }
+
+unsafe
+{
+	Alamo.Model* nativeModel = Heap.New<Alamo.Model>();
+	nativeModel->Format = 2;
+	var hull = nativeModel->Bones.Add();
+	hull->Name = Alamo.String.From("Hull");
+	hull->Parent = -1;
+	var turret = nativeModel->Bones.Add();
+	turret->Name = Alamo.String.From("Turret");
+	turret->Parent = 0;
+	turret->RelTransform.M[14] = 2;
+	var mesh = nativeModel->Meshes.Add();
+	mesh->Bone = 1;
+	mesh->Name = Alamo.String.From("TurretMesh");
+	mesh->Bounds.Max = new Vector3(1, 1, 0.5f);
+	var sub = mesh->Submeshes.Add();
+	sub->Material.Shader = Alamo.String.From("MeshGloss.fx");
+	sub->VertexFormat = Alamo.String.From("alD3dVertNU2");
+	sub->Vertices.Add()->Position = new Vector3(0, 0, 0);
+	sub->Vertices.Add()->Position = new Vector3(1, 0, 0);
+	sub->Vertices.Add()->Position = new Vector3(0, 1, 0);
+	*sub->Faces.Add() = new Alamo.Model.Face { Vertex0 = 0, Vertex1 = 1, Vertex2 = 2 };
+
+	using var model = new CLI.Model(nativeModel);
+	Console.WriteLine($"Model: {model.Format}, {model.Bones.Length} bones, {model.Meshes.Length} mesh(es)");
+	foreach (var bone in model.Bones)
+		Console.WriteLine($"  bone {bone.Index} {bone.Name}, parent {bone.Parent?.Name ?? "none"}, offset {bone.RelTransform.GetTranslation().Z}");
+	foreach (var m in model.Meshes)
+	{
+		Console.WriteLine($"  mesh {m.Name} on bone {m.Bone.Name}, bounds up to ({m.Bounds.Max.X}, {m.Bounds.Max.Y}, {m.Bounds.Max.Z})");
+		foreach (var s in m.Submeshes)
+			Console.WriteLine($"    submesh: {s.Material.Shader}, {s.VertexFormat}, {s.Vertices.Length} vertices, {s.Faces.Length} face(s)");
+	}
+}
