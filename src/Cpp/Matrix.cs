@@ -6,11 +6,17 @@ namespace Alamo.CLI
 	public struct Matrix
 	{
 		public Vector4[] Rows;
-		public static Matrix Identity = new Matrix(
-			1, 0, 0, 0,
-			0, 1, 0, 0,
-			0, 0, 1, 0,
-			0, 0, 0, 1);
+		public static Matrix Identity
+		{
+			get
+			{
+				return new Matrix(
+					1, 0, 0, 0,
+					0, 1, 0, 0,
+					0, 0, 1, 0,
+					0, 0, 0, 1);
+			}
+		}
 
 		public Vector4 GetRow(int i)
 		{
@@ -18,6 +24,7 @@ namespace Alamo.CLI
 		}
 		public void Transpose()
 		{
+			Rows = (Vector4[]) Rows.Clone();
 			double temp = Rows[0].Y;
 			Rows[0].Y = Rows[1].X;
 			Rows[1].X = temp;

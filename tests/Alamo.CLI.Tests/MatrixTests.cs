@@ -48,6 +48,12 @@ namespace Alamo.CLI.Tests
 				2, 6, 10, 14,
 				3, 7, 11, 15,
 				4, 8, 12, 16), m);
+
+			// a copy transposes alone
+			var copy = m;
+			copy.Transpose();
+			AssertRows(Counting(), copy);
+			Assert.Equal(new Vector4(1, 5, 9, 13), m.GetRow(0));
 		}
 
 		[Fact]
@@ -97,6 +103,11 @@ namespace Alamo.CLI.Tests
 
 			AssertRows(m, Matrix.Identity.op_Multiply(m));
 			AssertRows(m, m.op_Multiply(Matrix.Identity));
+
+			// writing into a copy of Identity leaves Identity as it was
+			var id = Matrix.Identity;
+			id.Rows[0].X = 5;
+			Assert.Equal(new Vector4(1, 0, 0, 0), Matrix.Identity.GetRow(0));
 			AssertRows(m.op_Multiply(2.0), m.op_Addition(m));
 			AssertRows(m, m.op_Multiply(4.0).op_Division(4));
 
