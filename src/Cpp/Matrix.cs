@@ -58,33 +58,29 @@ namespace Alamo.CLI
 				Rows[2].X, Rows[2].Y, Rows[2].Z, 0,
 				0,      0,      0,      1);
 		}
-		public static Matrix FromSRT(System.ValueType scale, System.ValueType rotation, System.ValueType translation)
+		public static Matrix FromSRT(Vector3 scale, Quaternion rotation, Vector3 translation)
 		{
-			Vector3 s = (Vector3) scale;
-			Quaternion r = (Quaternion) rotation;
-			Vector3 t = (Vector3) translation;
 			return new Matrix(
-				s.X * (1 - 2*r.Y*r.Y - 2*r.Z*r.Z),
-				s.X * (2*r.X*r.Y +   2*r.W*r.Z),
-				s.X * (2*r.X*r.Z -   2*r.W*r.Y),
+				scale.X * (1 - 2*rotation.Y*rotation.Y - 2*rotation.Z*rotation.Z),
+				scale.X * (2*rotation.X*rotation.Y +   2*rotation.W*rotation.Z),
+				scale.X * (2*rotation.X*rotation.Z -   2*rotation.W*rotation.Y),
 				0,
-				s.Y * (2*r.X*r.Y -   2*r.W*r.Z),
-				s.Y * (1 - 2*r.X*r.X - 2*r.Z*r.Z),
-				s.Y * (2*r.Y*r.Z +   2*r.W*r.X),
+				scale.Y * (2*rotation.X*rotation.Y -   2*rotation.W*rotation.Z),
+				scale.Y * (1 - 2*rotation.X*rotation.X - 2*rotation.Z*rotation.Z),
+				scale.Y * (2*rotation.Y*rotation.Z +   2*rotation.W*rotation.X),
 				0,
-				s.Z * (2*r.X*r.Z +   2*r.W*r.Y),
-				s.Z * (2*r.Y*r.Z -   2*r.W*r.X),
-				s.Z * (1 - 2*r.X*r.X - 2*r.Y*r.Y),
+				scale.Z * (2*rotation.X*rotation.Z +   2*rotation.W*rotation.Y),
+				scale.Z * (2*rotation.Y*rotation.Z -   2*rotation.W*rotation.X),
+				scale.Z * (1 - 2*rotation.X*rotation.X - 2*rotation.Y*rotation.Y),
 				0,
-				t.X, t.Y, t.Z, 1);
+				translation.X, translation.Y, translation.Z, 1);
 		}
-		public static Matrix FromQuaternion(System.ValueType q)
+		public static Matrix FromQuaternion(Quaternion q)
 		{
-			Quaternion quat = (Quaternion) q;
 			return new Matrix(
-				1 - 2*quat.Y*quat.Y - 2*quat.Z*quat.Z, 2*quat.X*quat.Y +   2*quat.W*quat.Z,       2*quat.X*quat.Z -   2*quat.W*quat.Y,       0,
-				2*quat.X*quat.Y -   2*quat.W*quat.Z,   1 - 2*quat.X*quat.X - 2*quat.Z*quat.Z,     2*quat.Y*quat.Z +   2*quat.W*quat.X,       0,
-				2*quat.X*quat.Z +   2*quat.W*quat.Y,   2*quat.Y*quat.Z -   2*quat.W*quat.X,       1 - 2*quat.X*quat.X - 2*quat.Y*quat.Y,     0,
+				1 - 2*q.Y*q.Y - 2*q.Z*q.Z, 2*q.X*q.Y +   2*q.W*q.Z,       2*q.X*q.Z -   2*q.W*q.Y,       0,
+				2*q.X*q.Y -   2*q.W*q.Z,   1 - 2*q.X*q.X - 2*q.Z*q.Z,     2*q.Y*q.Z +   2*q.W*q.X,       0,
+				2*q.X*q.Z +   2*q.W*q.Y,   2*q.Y*q.Z -   2*q.W*q.X,       1 - 2*q.X*q.X - 2*q.Y*q.Y,     0,
 				0,                                    0,                                        0,                                         1
 				);
 		}
@@ -92,12 +88,12 @@ namespace Alamo.CLI
 		#region Operators
 
 		[System.Runtime.CompilerServices.SpecialName()]
-		public Matrix op_Addition(System.ValueType mat)
+		public Matrix op_Addition(Matrix mat)
 		{
-			return new Matrix(Rows[0] + ((Matrix)mat).Rows[0],
-				Rows[1] + ((Matrix)mat).Rows[1],
-				Rows[2] + ((Matrix)mat).Rows[2],
-				Rows[3] + ((Matrix)mat).Rows[3]);
+			return new Matrix(Rows[0] + mat.Rows[0],
+				Rows[1] + mat.Rows[1],
+				Rows[2] + mat.Rows[2],
+				Rows[3] + mat.Rows[3]);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName()]
@@ -109,35 +105,34 @@ namespace Alamo.CLI
 				Rows[3] * s);
 		}
 		[System.Runtime.CompilerServices.SpecialName()]
-		public Matrix op_Multiply(System.ValueType mat)
+		public Matrix op_Multiply(Matrix mat)
 		{
 			return new Matrix(
-				Rows[0].X*((Matrix)mat).Rows[0].X + Rows[0].Y*((Matrix)mat).Rows[1].X + Rows[0].Z*((Matrix)mat).Rows[2].X + Rows[0].W*((Matrix)mat).Rows[3].X,
-				Rows[0].X*((Matrix)mat).Rows[0].Y + Rows[0].Y*((Matrix)mat).Rows[1].Y + Rows[0].Z*((Matrix)mat).Rows[2].Y + Rows[0].W*((Matrix)mat).Rows[3].Y,
-				Rows[0].X*((Matrix)mat).Rows[0].Z + Rows[0].Y*((Matrix)mat).Rows[1].Z + Rows[0].Z*((Matrix)mat).Rows[2].Z + Rows[0].W*((Matrix)mat).Rows[3].Z,
-				Rows[0].X*((Matrix)mat).Rows[0].W + Rows[0].Y*((Matrix)mat).Rows[1].W + Rows[0].Z*((Matrix)mat).Rows[2].W + Rows[0].W*((Matrix)mat).Rows[3].W,
+				Rows[0].X*mat.Rows[0].X + Rows[0].Y*mat.Rows[1].X + Rows[0].Z*mat.Rows[2].X + Rows[0].W*mat.Rows[3].X,
+				Rows[0].X*mat.Rows[0].Y + Rows[0].Y*mat.Rows[1].Y + Rows[0].Z*mat.Rows[2].Y + Rows[0].W*mat.Rows[3].Y,
+				Rows[0].X*mat.Rows[0].Z + Rows[0].Y*mat.Rows[1].Z + Rows[0].Z*mat.Rows[2].Z + Rows[0].W*mat.Rows[3].Z,
+				Rows[0].X*mat.Rows[0].W + Rows[0].Y*mat.Rows[1].W + Rows[0].Z*mat.Rows[2].W + Rows[0].W*mat.Rows[3].W,
 
-				Rows[1].X*((Matrix)mat).Rows[0].X + Rows[1].Y*((Matrix)mat).Rows[1].X + Rows[1].Z*((Matrix)mat).Rows[2].X + Rows[1].W*((Matrix)mat).Rows[3].X,
-				Rows[1].X*((Matrix)mat).Rows[0].Y + Rows[1].Y*((Matrix)mat).Rows[1].Y + Rows[1].Z*((Matrix)mat).Rows[2].Y + Rows[1].W*((Matrix)mat).Rows[3].Y,
-				Rows[1].X*((Matrix)mat).Rows[0].Z + Rows[1].Y*((Matrix)mat).Rows[1].Z + Rows[1].Z*((Matrix)mat).Rows[2].Z + Rows[1].W*((Matrix)mat).Rows[3].Z,
-				Rows[1].X*((Matrix)mat).Rows[0].W + Rows[1].Y*((Matrix)mat).Rows[1].W + Rows[1].Z*((Matrix)mat).Rows[2].W + Rows[1].W*((Matrix)mat).Rows[3].W,
+				Rows[1].X*mat.Rows[0].X + Rows[1].Y*mat.Rows[1].X + Rows[1].Z*mat.Rows[2].X + Rows[1].W*mat.Rows[3].X,
+				Rows[1].X*mat.Rows[0].Y + Rows[1].Y*mat.Rows[1].Y + Rows[1].Z*mat.Rows[2].Y + Rows[1].W*mat.Rows[3].Y,
+				Rows[1].X*mat.Rows[0].Z + Rows[1].Y*mat.Rows[1].Z + Rows[1].Z*mat.Rows[2].Z + Rows[1].W*mat.Rows[3].Z,
+				Rows[1].X*mat.Rows[0].W + Rows[1].Y*mat.Rows[1].W + Rows[1].Z*mat.Rows[2].W + Rows[1].W*mat.Rows[3].W,
 
-				Rows[2].X*((Matrix)mat).Rows[0].X + Rows[2].Y*((Matrix)mat).Rows[1].X + Rows[2].Z*((Matrix)mat).Rows[2].X + Rows[2].W*((Matrix)mat).Rows[3].X,
-				Rows[2].X*((Matrix)mat).Rows[0].Y + Rows[2].Y*((Matrix)mat).Rows[1].Y + Rows[2].Z*((Matrix)mat).Rows[2].Y + Rows[2].W*((Matrix)mat).Rows[3].Y,
-				Rows[2].X*((Matrix)mat).Rows[0].Z + Rows[2].Y*((Matrix)mat).Rows[1].Z + Rows[2].Z*((Matrix)mat).Rows[2].Z + Rows[2].W*((Matrix)mat).Rows[3].Z,
-				Rows[2].X*((Matrix)mat).Rows[0].W + Rows[2].Y*((Matrix)mat).Rows[1].W + Rows[2].Z*((Matrix)mat).Rows[2].W + Rows[2].W*((Matrix)mat).Rows[3].W,
+				Rows[2].X*mat.Rows[0].X + Rows[2].Y*mat.Rows[1].X + Rows[2].Z*mat.Rows[2].X + Rows[2].W*mat.Rows[3].X,
+				Rows[2].X*mat.Rows[0].Y + Rows[2].Y*mat.Rows[1].Y + Rows[2].Z*mat.Rows[2].Y + Rows[2].W*mat.Rows[3].Y,
+				Rows[2].X*mat.Rows[0].Z + Rows[2].Y*mat.Rows[1].Z + Rows[2].Z*mat.Rows[2].Z + Rows[2].W*mat.Rows[3].Z,
+				Rows[2].X*mat.Rows[0].W + Rows[2].Y*mat.Rows[1].W + Rows[2].Z*mat.Rows[2].W + Rows[2].W*mat.Rows[3].W,
 
-				Rows[3].X*((Matrix)mat).Rows[0].X + Rows[3].Y*((Matrix)mat).Rows[1].X + Rows[3].Z*((Matrix)mat).Rows[2].X + Rows[3].W*((Matrix)mat).Rows[3].X,
-				Rows[3].X*((Matrix)mat).Rows[0].Y + Rows[3].Y*((Matrix)mat).Rows[1].Y + Rows[3].Z*((Matrix)mat).Rows[2].Y + Rows[3].W*((Matrix)mat).Rows[3].Y,
-				Rows[3].X*((Matrix)mat).Rows[0].Z + Rows[3].Y*((Matrix)mat).Rows[1].Z + Rows[3].Z*((Matrix)mat).Rows[2].Z + Rows[3].W*((Matrix)mat).Rows[3].Z,
-				Rows[3].X*((Matrix)mat).Rows[0].W + Rows[3].Y*((Matrix)mat).Rows[1].W + Rows[3].Z*((Matrix)mat).Rows[2].W + Rows[3].W*((Matrix)mat).Rows[3].W);
+				Rows[3].X*mat.Rows[0].X + Rows[3].Y*mat.Rows[1].X + Rows[3].Z*mat.Rows[2].X + Rows[3].W*mat.Rows[3].X,
+				Rows[3].X*mat.Rows[0].Y + Rows[3].Y*mat.Rows[1].Y + Rows[3].Z*mat.Rows[2].Y + Rows[3].W*mat.Rows[3].Y,
+				Rows[3].X*mat.Rows[0].Z + Rows[3].Y*mat.Rows[1].Z + Rows[3].Z*mat.Rows[2].Z + Rows[3].W*mat.Rows[3].Z,
+				Rows[3].X*mat.Rows[0].W + Rows[3].Y*mat.Rows[1].W + Rows[3].Z*mat.Rows[2].W + Rows[3].W*mat.Rows[3].W);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName()]
 		public Matrix op_Division(double s)
 		{
-			Matrix self = this;
-			return self.op_Multiply(1d / s);
+			return op_Multiply(1d / s);
 		}
 
 		#endregion
@@ -158,21 +153,19 @@ namespace Alamo.CLI
 			double f20, double f21, double f22, double f23,
 			double f30, double f31, double f32, double f33)
 		{
-			Vector4[] rows = new Vector4[4];
-			rows[0] = new Vector4(f00, f01, f02, f03);
-			rows[1] = new Vector4(f10, f11, f12, f13);
-			rows[2] = new Vector4(f20, f21, f22, f23);
-			rows[3] = new Vector4(f30, f31, f32, f33);
-			Rows = rows;
+			Rows = new Vector4[4];
+			Rows[0] = new Vector4(f00, f01, f02, f03);
+			Rows[1] = new Vector4(f10, f11, f12, f13);
+			Rows[2] = new Vector4(f20, f21, f22, f23);
+			Rows[3] = new Vector4(f30, f31, f32, f33);
 		}
-		public Matrix(System.ValueType r0, System.ValueType r1, System.ValueType r2, System.ValueType r3)
+		public Matrix(Vector4 r0, Vector4 r1, Vector4 r2, Vector4 r3)
 		{
-			Vector4[] rows = new Vector4[4];
-			rows[0] = (Vector4) r0;
-			rows[1] = (Vector4) r1;
-			rows[2] = (Vector4) r2;
-			rows[3] = (Vector4) r3;
-			Rows = rows;
+			Rows = new Vector4[4];
+			Rows[0] = r0;
+			Rows[1] = r1;
+			Rows[2] = r2;
+			Rows[3] = r3;
 		}
 
 		#endregion
