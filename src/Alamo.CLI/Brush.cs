@@ -10,50 +10,32 @@ namespace Alamo.CLI
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsPointInside(double x, double y)
         {
-            bool inside;
-            inside = Module1.bja(this.m_object, (float)x, (float)y);
-            return inside;
+            return Module1.bja(this.m_object, (float)x, (float)y);
         }
 
         public unsafe double GetBorderDistance(double x, double y)
         {
-            double distance;
-            distance = Module1.bjb(this.m_object, (float)x, (float)y);
-            return distance;
+            return Module1.bjb(this.m_object, (float)x, (float)y);
         }
 
         public unsafe double GetBorder()
         {
-            double border;
-            border = Module1.bcl(this.m_object);
-            return border;
+            return Module1.bcl(this.m_object);
         }
 
         public unsafe double GetSize()
         {
-            double size;
-            size = Module1.bcm(this.m_object);
-            return size;
+            return Module1.bcm(this.m_object);
         }
 
         public unsafe Vector2 GetPosition()
         {
-            Vector2 result;
-            Vector2 position;
-            position = new Vector2(Module1.bcn(this.m_object));
-            result = position;
-            return result;
+            return new Vector2(Module1.bcn(this.m_object));
         }
 
         public ValueType GetBounds()
         {
-            ValueType result;
-            ValueType boxed;
-            Rect bounds;
-            bounds = new Rect();
-            boxed = (ValueType)bounds;
-            result = boxed;
-            return result;
+            return new Rect();
         }
 
         public unsafe void SetBorder(double border)

@@ -9,9 +9,7 @@ namespace Alamo.CLI
 
         public unsafe Properties GetProperties()
         {
-            Properties properties;
-            properties = Properties.FromNative(Module1.bcr(this.m_object));
-            return properties;
+            return Properties.FromNative(Module1.bcr(this.m_object));
         }
 
         private void OnDispose()
@@ -70,27 +68,17 @@ namespace Alamo.CLI
 
             public static unsafe Properties FromNative(Alamo.Camera.Properties* native)
             {
-                Properties result;
-                Vector3 up;
-                Vector3 target;
-                Vector3 position;
-                Properties properties;
-
-                properties = new Properties();
+                Properties properties = new Properties();
                 properties.Type = (Projection)(*(int*)native);
-                position = new Vector3((Alamo.Vector3*)((byte*)native + 4));
-                properties.Position = position;
-                target = new Vector3((Alamo.Vector3*)((byte*)native + 16));
-                properties.Target = target;
-                up = new Vector3((Alamo.Vector3*)((byte*)native + 28));
-                properties.Up = up;
+                properties.Position = new Vector3((Alamo.Vector3*)((byte*)native + 4));
+                properties.Target = new Vector3((Alamo.Vector3*)((byte*)native + 16));
+                properties.Up = new Vector3((Alamo.Vector3*)((byte*)native + 28));
                 properties.FoV = *(float*)((byte*)native + 40);
                 properties.Width = *(float*)((byte*)native + 44);
                 properties.Aspect = *(float*)((byte*)native + 48);
                 properties.ZNear = *(float*)((byte*)native + 52);
                 properties.ZFar = *(float*)((byte*)native + 56);
-                result = properties;
-                return result;
+                return properties;
             }
         }
 
